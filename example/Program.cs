@@ -1,4 +1,4 @@
-// The start: a console host in the engine's part. It reads an act a line and prints the screen.
+// The start: a console host in the engine's part; it reads an act a line and prints the screen.
 using System;
 using System.Linq;
 using MadLevelManager;
@@ -83,7 +83,7 @@ public static class Program
 		}
 		else if (scene == "seletlevel")
 		{
-			// The asset's level select; "play LEVEL" chooses there.
+			// The asset's level select, where "play LEVEL" chooses.
 			new GameObject("level select");
 		}
 		else
@@ -98,11 +98,12 @@ public static class Program
 			game.distanceText = Label();
 			game.gameOver = new GameObject("gameOver").AddComponent<InGameMenu>().gameObject;
 			game.gameFinish = new GameObject("gameFinish").AddComponent<InGameMenu>().gameObject;
-			new GameObject { tag = "parkspots" };
+			foreach (string tag in new[] { "arrow", "parkarena", "parktext" })
+			{
+				new GameObject { tag = tag };
+			}
+			new GameObject { tag = "parkspots", transform = { rotation = new Vector3(0, 180, 0) } };
 			new GameObject { tag = "parkspots", transform = { position = new Vector3(30, 0, 40), rotation = new Vector3(0, 90, 0) } };
-			new GameObject { tag = "arrow" };
-			new GameObject { tag = "parkarena" };
-			new GameObject { tag = "parktext" };
 			new GameObject().AddComponent<ShowAd>();
 		}
 		Application.handedOn.Add("loaded " + scene);

@@ -8,21 +8,21 @@ public static class AdManager
 
 	public static void InterstitialReklamAl()
 	{
-		InterstitialAd.Load ("YOUR_INTERSTITIAL_ID", new AdRequest (), (ad, error) => interstitial = ad);
+		InterstitialAd.Load("YOUR_INTERSTITIAL_ID", new AdRequest(), (ad, error) => interstitial = ad);
 	}
 
 	public static bool InterstitialHazirMi()
 	{
-		return interstitial != null && interstitial.CanShowAd ();
+		return interstitial != null && interstitial.CanShowAd();
 	}
 
 	public static void InsterstitialGoster()
 	{
-		interstitial.Show ();
+		interstitial.Show();
 	}
 
 	public static void RewardedReklamGoster(Action<Reward> odulVerildi)
 	{
-		RewardedAd.Load ("YOUR_REWARDED_ID", new AdRequest (), (ad, error) => ad?.Show (odulVerildi));
+		RewardedAd.Load("YOUR_REWARDED_ID", new AdRequest(), (ad, error) => ad?.Show(odulVerildi));
 	}
 }

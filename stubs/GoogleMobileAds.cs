@@ -8,10 +8,14 @@ namespace GoogleMobileAds.Api
 	public class LoadAdError {}
 	public class Reward {}
 
-	public class InterstitialAd
+	public class Ad<T> where T : new()
+	{
+		public static void Load(string adUnitId, AdRequest request, Action<T, LoadAdError> callback) => callback(new T(), null);
+	}
+
+	public class InterstitialAd : Ad<InterstitialAd>
 	{
 		bool shown;
-		public static void Load(string adUnitId, AdRequest request, Action<InterstitialAd, LoadAdError> callback) => callback(new InterstitialAd(), null);
 		public bool CanShowAd() => !shown;
 
 		public void Show()
@@ -21,10 +25,8 @@ namespace GoogleMobileAds.Api
 		}
 	}
 
-	public class RewardedAd
+	public class RewardedAd : Ad<RewardedAd>
 	{
-		public static void Load(string adUnitId, AdRequest request, Action<RewardedAd, LoadAdError> callback) => callback(new RewardedAd(), null);
-
 		public void Show(Action<Reward> callback)
 		{
 			Application.handedOn.Add("rewarded ad shown");

@@ -11,7 +11,7 @@ namespace MadLevelManager
 
 	public static class MadLevelProfile
 	{
-		static Dictionary<string, bool> values = new Dictionary<string, bool>();
+		static Dictionary<string, bool> values = new();
 		public static void SetLevelBoolean(string level, string property, bool value) => values[level + "/" + property] = value;
 		public static bool GetLevelBoolean(string level, string property) => values.GetValueOrDefault(level + "/" + property);
 		public static void SetCompleted(string level, bool completed) => SetLevelBoolean(level, "completed", completed);

@@ -1,5 +1,5 @@
-// A small working replacement for the cross-promotion server: serves a folder's files on 127.0.0.1,
-// and points this program's HTTP at it through a proxy setting.
+// A small working replacement for the cross-promotion server: serves a folder on 127.0.0.1 as the
+// proxy of all HTTP.
 using System.IO;
 using System.Net;
 using System.Net.Http;
@@ -20,7 +20,7 @@ public static class PromoServer
 				using (NetworkStream stream = listener.AcceptTcpClient().GetStream())
 				{
 					StreamReader reader = new StreamReader(stream);
-					// Through a proxy the request line holds the whole URL.
+					// A proxied request line holds the whole URL.
 					string file = Path.Combine(folder, Path.GetFileName(reader.ReadLine().Split(' ')[1]));
 					while (!string.IsNullOrEmpty(reader.ReadLine())) {}
 					byte[] body = File.Exists(file) ? File.ReadAllBytes(file) : null;

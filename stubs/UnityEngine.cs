@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine: what the scripts and the host (example/) need; nothing is drawn.
+// A plain stand-in for the Unity engine: what the scripts and the host use; nothing is drawn.
 global using Vector3 = System.Numerics.Vector3;
 using System;
 using System.Collections;
@@ -19,16 +19,15 @@ namespace UnityEngine
 	public class MonoBehaviour : Component {}
 	public class Collider : Component {}
 	public class SpriteRenderer : Component {}
-
 	public class Collision : Component {}
 
 	public class GameObject
 	{
-		public static List<GameObject> scene = new List<GameObject>();
+		public static List<GameObject> scene = new();
 		public string name, tag;
 		public bool activeSelf = true;
-		public Transform transform = new Transform();
-		public List<Component> components = new List<Component>();
+		public Transform transform = new();
+		public List<Component> components = new();
 
 		public GameObject(string name = null)
 		{
@@ -53,7 +52,7 @@ namespace UnityEngine
 			foreach (Component component in components.ToArray())
 			{
 				MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				IEnumerator routine = method?.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value }) as IEnumerator;
+				IEnumerator routine = method?.Invoke(component, value == null ? null : new[] { value }) as IEnumerator;
 				while (routine != null && routine.MoveNext()) {}
 			}
 		}
@@ -73,13 +72,11 @@ namespace UnityEngine
 		public byte[] bytes = new byte[0];
 	}
 
-	public class Texture2D : Texture {}
-
 	// A failed fetch leaves text empty.
 	public class WWW
 	{
 		public string text = "";
-		public Texture2D texture = new Texture2D();
+		public Texture texture = new();
 
 		public WWW(string url)
 		{
@@ -117,22 +114,18 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) => held == key;
 	}
 
-	// Keeps each request for the host.
 	public static class Application
 	{
 		public static int loadedLevel;
 		public static object levelToLoad;
-		public static List<string> handedOn = new List<string>();
+		public static List<string> handedOn = new();
 		public static void LoadLevel(object level) => levelToLoad = level;
 		public static void OpenURL(string url) => handedOn.Add("opened " + url);
 		public static void Quit() => handedOn.Add("quit");
 	}
 }
 
-namespace UnityEngine.SceneManagement
-{
-	public class SceneManager {}
-}
+namespace UnityEngine.SceneManagement {}
 
 namespace UnityEngine.UI
 {

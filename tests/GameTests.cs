@@ -10,7 +10,7 @@ public class GameTests
 {
 	static GameTests() => Menu("0", "");
 
-	// The main menu, on a promo server replacement whose picture is the link's own file.
+	// The main menu; the promo picture is the link's own file.
 	static string Menu(string status, string link)
 	{
 		string folder = Directory.CreateTempSubdirectory().FullName + "/";
@@ -28,7 +28,9 @@ public class GameTests
 	public void MainMenu()
 	{
 		Menu("0", "");
-		Assert.Equal("selectLoad\nselectLoad | freeDriveLoad\nselectLoad | freeDriveLoad | opened market://details?id=YOUR_APP_ID\nselectLoad | freeDriveLoad | quit", Session("click SelectLevel; click FreeDrive; click RateGame; click QuitGame"));
+		Assert.Equal("selectLoad", Session("click SelectLevel"));
+		Menu("0", "");
+		Assert.Equal("freeDriveLoad\nfreeDriveLoad | opened market://details?id=YOUR_APP_ID\nfreeDriveLoad | quit", Session("click FreeDrive; click RateGame; click QuitGame"));
 	}
 
 	[Fact]
@@ -48,10 +50,10 @@ public class GameTests
 		GameManager game = (GameManager)GameObject.FindGameObjectWithTag("Player").components[0];
 		Transform car = game.gameCar.transform, arena = game.parkArena.transform;
 		Assert.True(new[] { car, arena }.All(t => game.parkSpots.Any(s => s.transform.position == t.position && s.transform.rotation == t.rotation)));
-		car.position = new Vector3(30, 0, 40);
-		arena.position = new Vector3(0, 0, -10);
-		Assert.Equal("Level : L1 | Time : 117 | Damage : 0 | Distance : 58", Session("wait 3"));
-		Assert.Equal("180 36.87", game.parkArrow.transform.rotation.Y + " " + game.parkTextObject.transform.rotation.Y.ToString("0.##"));
+		car.position = new Vector3(40, 0, 0);
+		arena.position = new Vector3(0, 0, -30);
+		Assert.Equal("Level : L1 | Time : 117 | Damage : 0 | Distance : 50", Session("wait 3"));
+		Assert.Equal("180 90", game.parkArrow.transform.rotation.Y + " " + game.parkTextObject.transform.rotation.Y);
 	}
 
 	[Fact]
