@@ -1,4 +1,4 @@
-// The start: a console host in the engine's part; it reads an act a line and prints the screen.
+// The start: plays the engine's part; reads an act a line, prints the screen.
 using System;
 using System.Linq;
 using MadLevelManager;

@@ -23,6 +23,7 @@ public class GameManager : MonoBehaviour
 	public int carDamage;
 	public float gameCheckTime;
 	public bool[] kontrol = new bool[2];
+	int arenaSpot;
 
 	public Text levelText;
 	public Text gameTimeText;
@@ -61,16 +62,16 @@ public class GameManager : MonoBehaviour
 
 	void MoveGameCar()
 	{
-		// Integer Random.Range excludes the max, so the index stays within 0..Length-1; needs at
-		// least one object tagged "parkspots".
-		int randomValue = Random.Range (0, parkSpots.Length);
+		// Any spot but the arena's, given two or more; needs at least one object tagged
+		// "parkspots".
+		int randomValue = (arenaSpot + Random.Range (1, parkSpots.Length)) % parkSpots.Length;
 		gameCar.transform.position = parkSpots[randomValue].transform.position; 
 		gameCar.transform.rotation = parkSpots[randomValue].transform.rotation;
 	}
 
 	void MoveParkArena()
 	{
-		int randomValue = Random.Range (0, parkSpots.Length);
+		int randomValue = arenaSpot = Random.Range (0, parkSpots.Length);
 		parkArena.transform.position = parkSpots[randomValue].transform.position; 
 		parkArena.transform.rotation = parkSpots[randomValue].transform.rotation;
 	}

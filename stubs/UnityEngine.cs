@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine: what the scripts and the host use; nothing is drawn.
+// A plain stand-in for the Unity engine: what the scripts and the host use.
 global using Vector3 = System.Numerics.Vector3;
 using System;
 using System.Collections;
@@ -63,7 +63,7 @@ namespace UnityEngine
 		public Vector3 position;
 		public Vector3 rotation;
 
-		// Turns about the up axis only, in degrees.
+		// About the up axis only.
 		public void LookAt(Transform target) => rotation = new Vector3(0, MathF.Atan2(target.position.X - position.X, target.position.Z - position.Z) * 180 / MathF.PI, 0);
 	}
 

@@ -5,12 +5,12 @@ using MadLevelManager;
 using UnityEngine;
 using Xunit;
 
-// Each job through the host, as typed; one class, so one test at a time on the static engine.
+// One class, so one test at a time on the static engine.
 public class GameTests
 {
 	static GameTests() => Menu("0", "");
 
-	// The main menu; the promo picture is the link's own file.
+	// The promo picture is the link's own file.
 	static string Menu(string status, string link)
 	{
 		string folder = Directory.CreateTempSubdirectory().FullName + "/";
@@ -46,6 +46,7 @@ public class GameTests
 	[Fact]
 	public void LevelStartAndHud()
 	{
+		Assert.DoesNotContain("Distance : 0", Session(string.Concat(Enumerable.Repeat("play L1; wait 1; ", 20))));
 		Assert.StartsWith("Level : L1 | loaded L1", Session("play L1"));
 		GameManager game = (GameManager)GameObject.FindGameObjectWithTag("Player").components[0];
 		Transform car = game.gameCar.transform, arena = game.parkArena.transform;
