@@ -16,7 +16,7 @@ public static class AdManager
 		return interstitial != null && interstitial.CanShowAd();
 	}
 
-	public static void InsterstitialGoster()
+	public static void InterstitialGoster()
 	{
 		interstitial.Show();
 	}

@@ -7,7 +7,7 @@ public class ShowAd : MonoBehaviour
 		// Shows an interstitial if one is loaded, otherwise requests one.
 		if(AdManager.InterstitialHazirMi())
 		{
-			AdManager.InsterstitialGoster();
+			AdManager.InterstitialGoster();
 		}
 		else
 		{
