@@ -26,7 +26,7 @@ public class CrossManager : MonoBehaviour {
         gameImage.gameObject.SetActive(false);
         WWW status = new WWW(statustxt);
         yield return status;
-        adsStatus = status.text.ToString();
+        adsStatus = status.text;
 
         // Only a response of exactly "1" turns the promo on; any other text, including "1" with a
         // trailing newline, leaves the image hidden.
@@ -35,11 +35,11 @@ public class CrossManager : MonoBehaviour {
             gameObject.AddComponent<SpriteRenderer>();
             WWW adstext = new WWW(adstxt);
             yield return adstext;
-            gameurl = adstext.text.ToString();
+            gameurl = adstext.text;
 
             WWW photo = new WWW(imgtxt);
             yield return photo;
-            photourl = photo.text.ToString();
+            photourl = photo.text;
 
             WWW www = new WWW(photourl);
             yield return www;
